@@ -27,10 +27,14 @@ namespace kol2csvV2.Tests
         static (int Level, int Count, int Bytes, string Name)? Parse(string item)
         {
             string[] parts = item.Split('_', 4);
+            if (parts.Length < 4)
+            {
+                return null;
+            }
             int[] numbers = new int[3];
             for (int i = 0; i < 3; i++)
             {
-                if (parts.Length < 4 || !int.TryParse(parts[i], NumberStyles.None, CultureInfo.InvariantCulture, out numbers[i]))
+                if (!int.TryParse(parts[i], NumberStyles.None, CultureInfo.InvariantCulture, out numbers[i]))
                 {
                     return null;
                 }
