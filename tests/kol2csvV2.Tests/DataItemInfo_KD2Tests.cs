@@ -50,6 +50,8 @@ namespace kol2csvV2.Tests
                 foreach (string item in items)
                 {
                     Assert.True(Parse(item) != null, $"{name}: \"{item}\" is not level_count_bytes_name");
+                    // 半角の濁点・半濁点は半角カナの後にだけ付く
+                    Assert.DoesNotMatch("(^|[^ｦ-ﾝ])[ﾞﾟ]", item);
                 }
             }
         }
